@@ -39,7 +39,7 @@ namespace AEGoalThermometer.AEGoalThermometerWebPart
         string _LicenseKey = "";
         /// <summary>
         /// An empty value triggers stamping on the next licence check. It is stored as
-        /// yyyyMMddhhmmss.
+        /// yyyyMMddHHmmss (24-hour clock).
         /// </summary>
         string _InstallDate = "";
         
@@ -474,7 +474,7 @@ namespace AEGoalThermometer.AEGoalThermometerWebPart
                     // The install date is stamped only once, on the first load where it is empty.
                     // Later loads keep the stored value, so the 30-day evaluation counts from this
                     // moment.
-                    InstallDate = DateTime.Now.ToString("yyyyMMddhhmmss");
+                    InstallDate = DateTime.Now.ToString("yyyyMMddHHmmss");
 
                     // Marking personalization dirty asks the web part manager to save the new
                     // InstallDate. Without a manager the date lives only for this request, so it
@@ -503,11 +503,10 @@ namespace AEGoalThermometer.AEGoalThermometerWebPart
             {
                 try
                 {
-                    // InstallDate is written with the "hh" 12-hour pattern and no AM/PM marker, so
-                    // the parsed install time can be up to twelve hours off. The day count is
-                    // barely affected. A value that does not match the pattern throws and lands in
-                    // the catch below.
-                    TimeSpan oTimeSpan = DateTime.Now - DateTime.ParseExact(InstallDate, "yyyyMMddhhmmss", null);
+                    // InstallDate is written with the "HH" 24-hour pattern, so the install time
+                    // is read back as it was stamped. A value that does not match the pattern
+                    // throws and lands in the catch below.
+                    TimeSpan oTimeSpan = DateTime.Now - DateTime.ParseExact(InstallDate, "yyyyMMddHHmmss", null);
                     // TimeSpan.Days truncates, so day 30 is still inside the evaluation. For
                     // example, 30 days and 23 hours gives Days = 30, which is not greater than 30,
                     // and the message reads "0 days left".

@@ -8,7 +8,6 @@ using Microsoft.SharePoint;
 using Microsoft.SharePoint.Administration;
 using Microsoft.SharePoint.WebControls;
 using Microsoft.SharePoint.WebPartPages;
-using ALTEVEL.SPBase.logic;
 using AEGoalThermometer.AEGoalThermometerWebPart;
 
 namespace ALTEVEL.classes
