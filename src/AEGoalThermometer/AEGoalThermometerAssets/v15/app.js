@@ -40,9 +40,8 @@ aeGoalThermometer.globals = aeGoalThermometer.globals || {};
     globals.tip_viewfieldheadertext = 'The internal name of a list field whose text replaces the header text. Leave it empty to keep the header text.';
     globals.tip_viewfieldfootertext = 'The internal name of a list field whose text replaces the bottom text. Leave it empty to keep the bottom text.';
 
-    /* Draws one container from its settings, dividing both amounts by the divisor when it is above 0. */
-    function draw(container, goalAmount, currentAmount) {
-        var attr = function (name) { return container.attr('aegt-attr-' + name) || ''; };
+    /* Draws one container with its settings (attr), dividing both amounts by the divisor when it is above 0. */
+    function draw(container, attr, goalAmount, currentAmount) {
         var divisor = banderUtil.toNum(attr('amountdivisor'));
         var goal = banderUtil.toNum(goalAmount);
         var current = banderUtil.toNum(currentAmount);
@@ -69,10 +68,49 @@ aeGoalThermometer.globals = aeGoalThermometer.globals || {};
         jQuery(this).parent().hide();
     });
 
+    /* Puts a list item's text into the container's header or footer span and shows it. */
+    function showText(block, item, field) {
+        if (field && item[field]) block.show().children('span').text(item[field]);
+    }
+
+    /*
+     * Draws one container. With a list name set, the amounts (and the header and footer text where
+     * those fields are named) come from the list's first item, read with SharePoint's REST API;
+     * when the request fails or the list has no item, the settings' own amounts are drawn.
+     */
+    function load(container) {
+        var attr = function (name) { return container.attr('aegt-attr-' + name) || ''; };
+        var listName = attr('querylistname');
+        var goalField = attr('queryviewfieldgoalamount');
+        var curField = attr('queryviewfieldcuramount');
+        var headerField = attr('queryviewfieldheader');
+        var footerField = attr('queryviewfieldfooter');
+        var drawOwn = function () { draw(container, attr, attr('goalamount'), attr('currentamount')); };
+
+        if (!listName) {
+            drawOwn();
+            return;
+        }
+        jQuery.ajax({
+            url: attr('queryweburl') + "/_api/web/lists/getbytitle('" + encodeURIComponent(listName.replace(/'/g, "''")) + "')/items" +
+                '?$select=' + jQuery.grep([goalField, curField, headerField, footerField], Boolean).join(',') + '&$top=1',
+            headers: { Accept: 'application/json;odata=verbose' },
+            dataType: 'json'
+        }).done(function (data) {
+            var item = data && data.d && data.d.results && data.d.results[0];
+            if (!item) {
+                drawOwn();
+                return;
+            }
+            showText(container.children('div.goal_therm_header'), item, headerField);
+            showText(container.children('div.goal_therm_footer'), item, footerField);
+            draw(container, attr, item[goalField], item[curField]);
+        }).fail(drawOwn);
+    }
+
     jQuery(function () {
         jQuery('div.goal-thermometer-container').each(function () {
-            var container = jQuery(this);
-            draw(container, container.attr('aegt-attr-goalamount'), container.attr('aegt-attr-currentamount'));
+            load(jQuery(this));
         });
     });
 })(jQuery, aeGoalThermometer.globals);
