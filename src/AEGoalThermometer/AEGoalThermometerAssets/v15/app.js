@@ -15,6 +15,10 @@ aeGoalThermometer.globals = aeGoalThermometer.globals || {};
         box.show();
     };
 
+    jQuery(document).on('click', 'div.aegt-wptooltip > a', function () {
+        jQuery(this).parent().hide();
+    });
+
     globals.tip_lickey = 'The licence key of this web part. When it is empty, the key in the AEGT or AEWB app setting is used, and without one the 30 day evaluation applies.';
     globals.tip_goalamount = 'The amount at the top of the tube. Whole numbers only.';
     globals.tip_currentamount = 'The amount reached so far; the mercury rises to it. Whole numbers only.';
@@ -63,10 +67,6 @@ aeGoalThermometer.globals = aeGoalThermometer.globals || {};
             animationTime: attr('animationtime')
         });
     }
-
-    jQuery(document).on('click', 'div.aegt-wptooltip > a', function () {
-        jQuery(this).parent().hide();
-    });
 
     /* Puts a list item's text into the container's header or footer span and shows it. */
     function showText(block, item, field) {
