@@ -20,12 +20,12 @@ function send(res, status, body) {
 const server = http.createServer((req, res) => {
     const url = new URL(req.url, 'http://127.0.0.1');
     const match = req.method === 'GET' && /^(.*)\/_api\/web\/lists\/getbytitle\('((?:[^']|'')*)'\)\/items$/.exec(decodeURIComponent(url.pathname));
-    const web = match && lists[match[1] || '/'];
+    const webUrl = match && (match[1] || '/');
     const title = match && match[2].replace(/''/g, "'");
-    const items = web && web[title];
+    const items = match && lists[webUrl] && lists[webUrl][title];
     if (!items) {
         return send(res, 404, { error: { code: '404', message: { lang: 'en-US',
-            value: match ? `List '${title}' does not exist at site with URL '${match[1] || '/'}'.` : 'Not found.' } } });
+            value: match ? `List '${title}' does not exist at site with URL '${webUrl}'.` : 'Not found.' } } });
     }
     const select = url.searchParams.get('$select');
     const top = url.searchParams.get('$top');

@@ -24,8 +24,12 @@
         return this.each(function () {
             var root = jQuery('<div class="aegt-gt"></div>').addClass(options.useBig ? 'aegt-gt-big' : 'aegt-gt-small');
             var labels = jQuery('<div class="aegt-gt-labels"></div>').css('width', banderUtil.toNum(options.widthOfNumbers) + 'px');
-            var mercury = jQuery('<div class="aegt-gt-mercury"></div>').css({ 'background-color': color, height: '0%' });
-            var currentLabel = jQuery('<div class="aegt-gt-current"></div>').text(label(options, current)).css('bottom', '0%');
+            var mercury = jQuery('<div class="aegt-gt-mercury"></div>').css('background-color', color);
+            var currentLabel = jQuery('<div class="aegt-gt-current"></div>').text(label(options, current));
+            var setLevel = function (level) {
+                mercury.css('height', level + '%');
+                currentLabel.css('bottom', level + '%');
+            };
             var i;
 
             for (i = 0; segments > 0 && i <= segments; i++) {
@@ -37,17 +41,12 @@
                 jQuery('<div class="aegt-gt-bulb"></div>').css('background-color', color)),
                 jQuery('<div class="aegt-gt-values"></div>').append(currentLabel));
             jQuery(this).empty().append(root);
+            setLevel(0);
 
             jQuery({ level: 0 }).animate({ level: share }, {
                 duration: Math.max(banderUtil.toNum(options.animationTime), 0),
-                step: function (now) {
-                    mercury.css('height', now + '%');
-                    currentLabel.css('bottom', now + '%');
-                },
-                complete: function () {
-                    mercury.css('height', share + '%');
-                    currentLabel.css('bottom', share + '%');
-                }
+                step: setLevel,
+                complete: function () { setLevel(share); }
             });
         });
     };
