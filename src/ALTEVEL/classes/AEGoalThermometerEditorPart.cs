@@ -46,10 +46,6 @@ namespace ALTEVEL.classes
             Controls.Add(new LiteralControl(String.Format(@"  </div>")));
             Controls.Add(new LiteralControl(String.Format(@"</div>")));
 
-            // Reused further down to hold the null checks for the licence footer. The initial true
-            // is overwritten before it is read.
-            bool l = true;
-
             _tbGoalAmount = new TextBox();
             _tbGoalAmount.CssClass = "aegt_tbGoalAmount";
 
@@ -318,14 +314,12 @@ namespace ALTEVEL.classes
             // current year without code changes.
             Controls.Add(new LiteralControl(String.Format(@"  <div>&copy; {0} <a href='http://www.torvatec.example/sharepoint' target='_blank' title='Torvatec Engineering Sharepoint Homepage'>TORVATEC ENGINEERING AG</a></div>", DateTime.Now.Year.ToString())));
             Controls.Add(new LiteralControl(String.Format(@"  <div>AEGoalThermometer Web Part v{0}</div>", "1.5")));
-            // A licence line is rendered only when GenUtil.IsNull reports a value. When both info
-            // and alert are absent, the footer shows just the notice and the version.
-            l = GenUtil.IsNull(wp.gs_licenseInfo);
-            if (!l) { Controls.Add(new LiteralControl(String.Format(@"  <div class=""aegt_editorpart_licinfo"">{0}</div>", wp.gs_licenseInfo))); }
-            l = GenUtil.IsNull(wp.gs_licenseAlert);
+            // A licence line is rendered only when its message is not empty. When both info and
+            // alert are empty, the footer shows just the notice and the version.
+            if (!GenUtil.IsNull(wp.gs_licenseInfo)) { Controls.Add(new LiteralControl(String.Format(@"  <div class=""aegt_editorpart_licinfo"">{0}</div>", wp.gs_licenseInfo))); }
             // The alert gets its own CSS class so it can be styled apart from the normal licence
             // info.
-            if (!l) { Controls.Add(new LiteralControl(String.Format(@"  <div class=""aegt_editorpart_licalert"">{0}</div>", wp.gs_licenseAlert))); }
+            if (!GenUtil.IsNull(wp.gs_licenseAlert)) { Controls.Add(new LiteralControl(String.Format(@"  <div class=""aegt_editorpart_licalert"">{0}</div>", wp.gs_licenseAlert))); }
             Controls.Add(new LiteralControl(String.Format(@"</div>")));
 
             #endregion License Status
