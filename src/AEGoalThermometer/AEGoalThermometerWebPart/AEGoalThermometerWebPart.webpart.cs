@@ -300,8 +300,8 @@ namespace AEGoalThermometer.AEGoalThermometerWebPart
 
         /// <summary>
         /// This builds the container markup whose aegt-attr-* attributes carry every setting to the
-        /// client scripts. Attribute names must match what those scripts read. Each @{...} token is
-        /// replaced once, with all occurrences replaced.
+        /// client scripts. Attribute names must match what those scripts read. Each @{...} token has
+        /// one Replace call, which replaces all of its occurrences.
         /// </summary>
         private void LoadMainContainer()
         {
@@ -407,7 +407,7 @@ namespace AEGoalThermometer.AEGoalThermometerWebPart
                 litContentJs.Text += String.Format("<script type='text/javascript'>jQuery.noConflict();</script>");
 
             // The order matters. The utility and thermometer scripts load before app.js, which
-            // presumably wires up the containers using them.
+            // draws the containers with them.
             litContentJs.Text += ALTEVEL.classes.GenUtil.PathHelper.AddJsScript(SPUtility.ConcatUrls("Lists/AEGoalThermometerAssets", "v12/js/banderUtil.js"), false) + Environment.NewLine;
             litContentJs.Text += ALTEVEL.classes.GenUtil.PathHelper.AddJsScript(SPUtility.ConcatUrls("Lists/AEGoalThermometerAssets", "v12/js/goal-thermometer.js"), false) + Environment.NewLine;
             litContentJs.Text += ALTEVEL.classes.GenUtil.PathHelper.AddJsScript(SPUtility.ConcatUrls("Lists/AEGoalThermometerAssets", "v15/app.js"), false) + Environment.NewLine;
