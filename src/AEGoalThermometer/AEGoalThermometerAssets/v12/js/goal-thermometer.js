@@ -45,8 +45,7 @@
 
             jQuery({ level: 0 }).animate({ level: share }, {
                 duration: Math.max(banderUtil.toNum(options.animationTime), 0),
-                step: setLevel,
-                complete: function () { setLevel(share); }
+                step: setLevel
             });
         });
     };
